@@ -18,7 +18,9 @@ public class Interface : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-    
+		// Le as vidas do player
+		MoveFisica script = GameObject.Find("Player").GetComponent(typeof(MoveFisica)) as MoveFisica;
+		vidas = script.vidas;
 	}
 	
 	// Sempre chamado para desenhar a camera :D
@@ -66,7 +68,7 @@ public class Interface : MonoBehaviour {
 			GUI.DrawTexture(new Rect(pos_x, pos_y, largura, altura) , img_morte);
 			
 		
-		// All three buttons share one Rect, so they overlap and only one is clickable at a time.
+		// Os tres botoes ficam lado a lado, um depois do outro.
 		pos_x = pos_x + 60;
 		largura = 100;
 		altura = 40;
@@ -75,12 +77,14 @@ public class Interface : MonoBehaviour {
           	Application.LoadLevel("Menu") ; 
 		 }
 		
+		pos_x = pos_x + 110;
 		if (GUI.Button(new Rect(pos_x, pos_y, largura, altura) , "Reset")){
 		  	// Reloading the current level restores lives and score, since they live on scene
 		  	// objects.
 		  	Application.LoadLevel(Application.loadedLevel) ; 
 		  }
 		
+		pos_x = pos_x + 110;
 		if (GUI.Button(new Rect(pos_x, pos_y, largura, altura) , "Exit" )){
 		  	Application.Quit() ; 
 		 }

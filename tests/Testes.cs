@@ -256,4 +256,24 @@ public class Testes {
 		Assert.NotNull(GameObject.Find("Explosao(Clone)"));
 		Assert.Null(GameObject.Find("Bala(Clone)"));
 	}
+
+	[Fact]
+	public void Interface_mostra_as_vidas (){
+		string tela = Roda("mapa1", "OnCollisionEnter:Player,Bomba", "");
+		Assert.Equal(2, Conta(tela, ") img_vida"));
+		Assert.Equal(1, Conta(tela, ") img_morte"));
+	}
+
+	// Botoes da interface: Menu, Reset e Exit lado a lado
+	[Fact]
+	public void Botoes_da_interface (){
+		Roda("mapa1", "clique:160,560", "");
+		Assert.Equal(0, Application.loadedLevel);
+		Roda("mapa1", "OnCollisionEnter:Player,Bomba", "clique:270,560", "");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(3, Script<MoveFisica>("Player").vidas);
+		string tela = Roda("mapa1", "clique:380,560", "c");
+		Assert.Contains("Quit", tela);
+		Assert.Null(GameObject.Find("MinhaCaixa"));
+	}
 }
