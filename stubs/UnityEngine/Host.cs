@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 	public class Host {
 		// Level names in build order, and what builds a level by name.
-		public static string[] levels = new string[0];
+		public static string[] levels;
 		public static Action<string> builder;
 		public static List<GameObject> scene = new List<GameObject>();
 		internal static List<string> screen = new List<string>();
