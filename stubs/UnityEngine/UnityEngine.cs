@@ -45,7 +45,7 @@ namespace UnityEngine {
 	public struct Rect {
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height){ this.x = x; this.y = y; this.width = width; this.height = height; }
-		public override string ToString (){ return "(" + x + ", " + y + ", " + width + ", " + height + ")"; }
+		public override string ToString (){ return "(" + Host.Show(x) + ", " + Host.Show(y) + ", " + Host.Show(width) + ", " + Host.Show(height) + ")"; }
 	}
 
 	public class Mathf {
