@@ -168,9 +168,9 @@ public class Cameras : MonoBehaviour {
 
 			
 			// calcula e depois atualiza pos x com base no seno da rot
-			float pos_x = player.transform.position.x + distancia_segue * Mathf.Sin(rot);
+			float pos_x = player.transform.position.x - distancia_segue * Mathf.Sin(rot);
 			// Offset follows player yaw: at yaw 0 sin is 0 and cos is 1, so the camera sits
-			// distancia_segue along +z.
+			// distancia_segue along -z, behind the player.
 			Vector3 posicao = transform.position;
 			posicao.x = pos_x;
 			transform.position = posicao;
@@ -182,7 +182,7 @@ public class Cameras : MonoBehaviour {
 			transform.position = posicao;
 			
 			// calcula e depois atualiza pos z com base no cosseno da rot
-			float pos_z = player.transform.position.z + distancia_segue * Mathf.Cos(rot) ;
+			float pos_z = player.transform.position.z - distancia_segue * Mathf.Cos(rot) ;
 			posicao = transform.position;
 			posicao.z = pos_z;
 			transform.position = posicao;

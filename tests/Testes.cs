@@ -75,7 +75,7 @@ public class Testes {
 	[InlineData("F3", 1342, 44, 624, 1.66, 245.06)]
 	[InlineData("F4", -15, 16, -15, 35.26, 45)]
 	[InlineData("F5", 0, 1, -15, 0, 5)]
-	[InlineData("F6", 0, 6, 10, 26.57, 180)]
+	[InlineData("F6 MouseX=25", -7.07, 6, -7.07, 26.57, 45)]
 	[InlineData("F7", 7.22, 6, 6.92, 26.57, 226.2)]
 	public void Modos_de_camera (string tecla, float x, float y, float z, float angulo_x, float angulo_y){
 		Roda("mapa1", tecla);
