@@ -90,14 +90,14 @@ public class Codigo1 : MonoBehaviour {
 			// Q/E turn 90 degrees per second, frame-rate independent through deltaTime.
 			float rot = transform.eulerAngles.y + 90 * Time.deltaTime ;
 			Vector3 euler = transform.eulerAngles;
-			float euler_y = euler.y = rot;
+			euler.y = rot;
 			transform.eulerAngles = euler;
         
 		}
 		if (Input.GetKey("q")) {
 			float rot = transform.eulerAngles.y - 90 * Time.deltaTime ;
 			Vector3 euler = transform.eulerAngles;
-			float euler_y = euler.y = rot ;
+			euler.y = rot;
 			transform.eulerAngles = euler;
 		}
 		
@@ -105,7 +105,7 @@ public class Codigo1 : MonoBehaviour {
 
 		float mrot = transform.eulerAngles.y + Input.GetAxis("Mouse X") * velocidade_rotacao * Time.deltaTime ;
 		Vector3 meu_euler = transform.eulerAngles;
-		float meuy = meu_euler.y = mrot ;
+		meu_euler.y = mrot;
 		transform.eulerAngles = meu_euler;
 		// Translate uses local space, so movement follows the current facing.
 		transform.Translate(forca);

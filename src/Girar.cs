@@ -10,7 +10,7 @@ public class Girar : MonoBehaviour {
 		// One full turn per second around y.
 		float rot = transform.eulerAngles.y  + 360 * Time.deltaTime;
 		Vector3 euler = transform.eulerAngles;
-		float euler_y = euler.y = rot ;
+		euler.y = rot;
 		transform.eulerAngles = euler;
 	}
 }

@@ -194,7 +194,7 @@ public class MoveFisica : MonoBehaviour {
 		// Rotacao caso tenha mexido no eixo X do mouse :)
 		float mrot = transform.eulerAngles.y + Input.GetAxis("Mouse X") * velocidade_rotacao * Time.deltaTime ;
 		Vector3 meu_euler = transform.eulerAngles;
-		float meuy = meu_euler.y = mrot ;
+		meu_euler.y = mrot;
 		transform.eulerAngles = meu_euler;
 		
 		// Aplica a forca no obj
@@ -298,7 +298,7 @@ public class MoveFisica : MonoBehaviour {
 			// Fixed arrival pose; 270 degrees yaw is set regardless of prior facing.
 			int angulo = 270;
 			Vector3 euler = transform.eulerAngles;
-			float euler_y = euler.y = angulo;
+			euler.y = angulo;
 			transform.eulerAngles = euler;
 			
 			// Clearing velocity keeps momentum from the old spot from carrying over after the
@@ -328,7 +328,7 @@ public class MoveFisica : MonoBehaviour {
 					if (transform.position.y > 4){
 					int altura = 4 ;
 					Vector3 pos_obj = transform.position ;
-					float valor_y = pos_obj.y  = altura ;
+					pos_obj.y = altura;
 					transform.position = pos_obj;
 					} 
 		}
