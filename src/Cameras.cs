@@ -164,7 +164,7 @@ public class Cameras : MonoBehaviour {
 			// pega rotacao do player
 			rot = player.transform.eulerAngles.y ;
 			// Converte em radiano
-			rot = rot * 0.017453292f;
+			rot = rot * Mathf.Deg2Rad;
 
 			
 			// calcula e depois atualiza pos x com base no seno da rot
@@ -206,7 +206,7 @@ public class Cameras : MonoBehaviour {
 			// pega rotacao do player+ angulo adicional
 			rot = player.transform.eulerAngles.y + angulo_adicional;
 			// Converte em radiano
-			rot = rot * 0.017453292f; 
+			rot = rot * Mathf.Deg2Rad; 
 			
 			// calcula e depois atualiza pos x com base no seno da rot
 			float pos_x = player.transform.position.x + distancia_segue * Mathf.Sin(rot);
