@@ -161,6 +161,8 @@ public class Cameras : MonoBehaviour {
 			
 			// incrementa distancia com botao do mouse :o 
 			distancia_segue = distancia_segue + Input.GetAxis("Mouse ScrollWheel") * 10;
+			// distancia_segue is never clamped, so scrolling can make it zero or negative and flip
+			// to the other side.
 			// pega rotacao do player
 			rot = player.transform.eulerAngles.y ;
 			// Converte em radiano
@@ -188,8 +190,6 @@ public class Cameras : MonoBehaviour {
 			transform.position = posicao;
 			
 			
-			// distancia_segue is never clamped, so scrolling can make it zero or negative and flip
-			// to the other side.
 			transform.LookAt(player.transform.position);
 			
 		}
@@ -201,6 +201,8 @@ public class Cameras : MonoBehaviour {
 			distancia_segue = distancia_segue + Input.GetAxis("Mouse ScrollWheel") * 10;
 			
 			//angulo extra que aumenta sempre
+			// Mode 7 orbits at 60 degrees per second; angulo_adicional grows without bound, which
+			// sin and cos tolerate.
 			angulo_adicional = angulo_adicional + 60 * Time.deltaTime ;
 			
 			// pega rotacao do player+ angulo adicional
@@ -220,8 +222,6 @@ public class Cameras : MonoBehaviour {
 			posicao.y = pos_y;
 			transform.position = posicao;
 			
-			// Mode 7 orbits at 60 degrees per second; angulo_adicional grows without bound, which
-			// sin and cos tolerate.
 			float pos_z = player.transform.position.z + distancia_segue * Mathf.Cos(rot) ;
 			posicao = transform.position;
 			posicao.z = pos_z;

@@ -26,8 +26,8 @@ public class Codigo1 : MonoBehaviour {
 		rot_inicial = transform.rotation;
 		
 		// Mais uma forma de guaradar posicao inicial
-		pos_inicial.x = transform.position.x;
 		// Repeats the position copy made just above; either alone gives the same result.
+		pos_inicial.x = transform.position.x;
 		pos_inicial.y = transform.position.y;
 		pos_inicial.z = transform.position.z;
     

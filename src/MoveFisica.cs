@@ -246,9 +246,9 @@ public class MoveFisica : MonoBehaviour {
 		if (nome == "Bomba"){
 			vidas --;
 			Destroy(colisao.gameObject);
+			// Knockback: 600 straight up in world space and 500 backwards relative to facing.
 			// Joga pra cima obj colidido + jogar pra tras depois da colisao
 			rigidbody.AddForce(new Vector3(0, 600, 0));
-			// Knockback: 600 straight up in world space and 500 backwards relative to facing.
 			rigidbody.AddRelativeForce(new Vector3(0, 0, - 500));
 		}
 	}
