@@ -31,9 +31,8 @@ public class Gerador : MonoBehaviour {
 			pos.y = 20 ;
 			pos.z = Random.Range(-40, 40);
 			
-			GameObject instancia ;
 			// Cria o prefab:D
-			instancia = Instantiate(meu_prefab, pos , Quaternion.identity) as GameObject;
+			Instantiate(meu_prefab, pos , Quaternion.identity);
 
 		}
 			
