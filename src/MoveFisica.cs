@@ -22,7 +22,7 @@ public class MoveFisica : MonoBehaviour {
 	public float velocidade = 600;
 	public float velocidade_rotacao = 90;
 	
-	// Para saber quanto total a peca ta andando em Unity ela vai de -1 a 1, o velocidade Ã© a multiplicacao disso   (tipo X a * velocidade )
+	// Para saber quanto total a peca ta andando em Unity ela vai de -1 a 1, o velocidade é a multiplicacao disso   (tipo X a * velocidade )
 	public float velocidade_atual ;
 	
 // Antigo uso do vetor na linguagem:
